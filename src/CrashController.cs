@@ -17,7 +17,7 @@ public class CrashController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On a solid collision, coins add 20 to Score and each star adds 20 to Star.
+	/// On a solid collision, coins add 20 to Score and each star adds 1 to Star.
 	/// </summary>
 	void OnCollisionEnter(Collision col) {
 		//Building Crash
@@ -45,7 +45,7 @@ public class CrashController : MonoBehaviour
 		if (col.gameObject.tag == "Star") {
 			Destroy(col.gameObject);
 			Debug.Log("Stars Collected");
-			PlayerPrefs.SetInt("Star", PlayerPrefs.GetInt("Star")+20);
+			PlayerPrefs.SetInt("Star", PlayerPrefs.GetInt("Star")+1);
 			GameMan.SendMessage("UpdateCoinsAndStar");
 			
 		}

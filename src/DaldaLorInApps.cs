@@ -19,7 +19,7 @@ public class DaldaLorInApps : MonoBehaviour
     #endregion
     void Start()
     {
-
+        GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
     }
     public void purchaseSucessEvent(GooglePurchase purchase)
     {
@@ -50,7 +50,7 @@ public class DaldaLorInApps : MonoBehaviour
             for (int i = 1; i < 11; i++)
             { int j = 1 + i;
                 PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 10);
-                PlayerPrefs.SetString("isRegionLock1", "true");
+                PlayerPrefs.SetString("isRegionLock1", "false");
                 PlayerPrefs.SetString("isRegionLock11", "false");
                 PlayerPrefs.SetString("isRegionLock" + j, "false");
             }
@@ -63,7 +63,7 @@ public class DaldaLorInApps : MonoBehaviour
             {
                 int j = 1 + i;
                 PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 10);
-                PlayerPrefs.SetString("isRegionLock1", "true");
+                PlayerPrefs.SetString("isRegionLock1", "false");
                 PlayerPrefs.SetString("isRegionLock11", "false");
                 PlayerPrefs.SetString("isRegionLock" + j, "false");
             }

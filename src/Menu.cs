@@ -316,6 +316,18 @@ void ButtonEvent()
     	DeTweenSettingPage();
 		Invoke("TweenStartMenu",0.25f);
 	}
+	// The sound button flips "Sound" between On and Off; an unset value counts as On.
+	if (soundP.GetScreenRect().Contains(Input.mousePosition)&&Input.GetMouseButtonDown(0)) {
+		if (PlayerPrefs.GetString("Sound")=="Off") {
+			PlayerPrefs.SetString("Sound","On");
+			soundP.texture = soundOnGui.texture;
+			AudioListener.volume = 1;
+		} else {
+			PlayerPrefs.SetString("Sound","Off");
+			soundP.texture = soundOffGui.texture;
+			AudioListener.volume = 0;
+		}
+	}
 	/////////////// STORE PAGE ///////////////////
 	if (storeSMGui.GetScreenRect().Contains(Input.mousePosition)&&Input.GetMouseButtonDown(0)&&allowClick) {
 		allowClick=false;
@@ -442,9 +454,8 @@ void CheckLevelSelection()
 		Debug.Log ("Map Click");
 		AudioSource.PlayClipAtPoint((AudioClip)(Resources.Load("Click")), GameObject.FindWithTag("MainCamera").transform.position);
 		
-		// Indexes up to 11 fill in task text and only 12 clears it, so closing the board still
-		// leaves text in HelpPopupText.
-		ShowTask(11);
+		// Index 12 clears the task text.
+		ShowTask(12);
 		DeTweenBoardSL();
 		}
 	}
@@ -702,6 +713,16 @@ switch (plane1Gui.guiTexture.texture.name.ToString())
 
 }
 
+}
+
+/// <summary>
+/// Sent by PlaneSelection once a tap on the shown plane has stored F16No. Opens the map the same
+/// way CheckPAndLoadLevelSel does.
+/// </summary>
+void PlaneClick()
+{
+DeTweenPlaneSelPage();
+Invoke ("TweenSLPage", 0.25f);
 }
 
 

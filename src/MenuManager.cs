@@ -254,6 +254,19 @@ public class MenuManager : MonoBehaviour {
 			PlayerPrefs.SetInt("ControlNo", 2);
 		 }
 		
+		if((soundP.GetScreenRect()).Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
+			// "Sound" flips between On and Off; an unset value counts as On.
+			if(PlayerPrefs.GetString("Sound") == "Off"){
+				PlayerPrefs.SetString("Sound", "On");
+				soundP.texture = soundOnGui.texture;
+				AudioListener.volume = 1;
+			}else{
+				PlayerPrefs.SetString("Sound", "Off");
+				soundP.texture = soundOffGui.texture;
+				AudioListener.volume = 0;
+			}
+		}
+		
 		HandleLSBtnEvent();
 		
 		

@@ -152,7 +152,7 @@ public class SteeringMe : MonoBehaviour
 
 
 
-    private AxisSteering pairedWith;
+    private SteeringMe pairedWith;
     private Rect rect;
     private CrossPlatformInput.VirtualAxis axis;
     private bool pressedThisFrame;
@@ -169,7 +169,7 @@ public class SteeringMe : MonoBehaviour
 
     void FindPairedButton()
     {
-        AxisSteering[] otherAxisButtons = FindObjectsOfType(typeof(AxisSteering)) as AxisSteering[];
+        SteeringMe[] otherAxisButtons = FindObjectsOfType(typeof(SteeringMe)) as SteeringMe[];
 
         if (otherAxisButtons != null)
         {
