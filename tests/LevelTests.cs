@@ -380,16 +380,7 @@ public class LevelTests : Play
         Engine.Touch(1, 710, 400, TouchPhase.Moved);
         Engine.Frame();
         Near(50, camera.fieldOfView);
-    }
-
-    [Fact]
-    public void Pinch_zoom_keeps_the_view_within_its_limits()
-    {
-        StartLevel(2);
-        Camera camera = Camera.main;
-        Engine.Touch(0, 500, 400, TouchPhase.Began);
-        Engine.Touch(1, 700, 400, TouchPhase.Began);
-        Engine.Frame();
+        // Pinched in or out far, the view stops at its limits.
         Engine.Touch(0, 540, 400, TouchPhase.Moved);
         Engine.Touch(1, 660, 400, TouchPhase.Moved);
         Engine.Frame();

@@ -57,7 +57,7 @@ public class MenuManagerTests : Play
     }
 
     [Fact]
-    public void MM3_control_buttons_store_the_scheme()
+    public void MM3_control_buttons_store_the_scheme_and_the_sound_button_flips_sound()
     {
         Load("MenuManager");
         Engine.Wait(1.7f);
@@ -67,6 +67,13 @@ public class MenuManagerTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("ControlNo"));
         Click("control2");
         Assert.Equal(2, PlayerPrefs.GetInt("ControlNo"));
+        Click("soundP");
+        Assert.Equal("Off", PlayerPrefs.GetString("Sound"));
+        Assert.Equal("soundOff", Gui("soundP").texture.name);
+        Assert.Equal(0, AudioListener.volume);
+        Click("soundP");
+        Assert.Equal("On", PlayerPrefs.GetString("Sound"));
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]

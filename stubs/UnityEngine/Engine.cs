@@ -81,12 +81,6 @@ namespace UnityEngine
             NativeAlertExample.Reset();
         }
 
-        public static void SetScreen(int width, int height)
-        {
-            Screen.width = width;
-            Screen.height = height;
-        }
-
         // ---- scenes and assets ----
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -279,7 +273,7 @@ namespace UnityEngine
             {
                 bool engineType = t.Assembly == typeof(Engine).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsNotSerialized && !f.IsInitOnly && (engineType || f.IsPublic))
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && (engineType || f.IsPublic))
                         f.SetValue(to, Remap(f.GetValue(from), map));
             }
         }

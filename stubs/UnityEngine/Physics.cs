@@ -26,7 +26,6 @@ namespace UnityEngine
         internal Collision(GameObject other) { gameObject = other; }
 
         public GameObject gameObject { get; private set; }
-        public Transform transform { get { return gameObject.transform; } }
     }
 
     public struct Ray
@@ -40,7 +39,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -57,7 +55,7 @@ namespace UnityEngine
                 if (box != null && Crosses(ray, box, out t) && t <= distance && t < best)
                 {
                     best = t;
-                    hitInfo = new RaycastHit { transform = go.transform, distance = t };
+                    hitInfo = new RaycastHit { transform = go.transform };
                 }
             }
             return best < float.MaxValue;
@@ -109,11 +107,6 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 position)
         {
             float x = position.x / Screen.width * 2 - 1, y = position.y / Screen.height * 2 - 1;
-            if (isOrthoGraphic)
-            {
-                Vector3 start = transform.position + transform.right * (x * orthographicSize * aspect) + transform.up * (y * orthographicSize);
-                return new Ray(start + transform.forward * nearClipPlane, transform.forward);
-            }
             float tan = Mathf.Tan(fieldOfView / 2 * Mathf.Deg2Rad);
             Vector3 direction = transform.rotation * new Vector3(x * tan * aspect, y * tan, 1);
             return new Ray(transform.position + direction * nearClipPlane, direction);
