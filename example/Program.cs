@@ -2,6 +2,7 @@
 // the command line (Menu when none), runs frames on the engine stand-in and reads commands, one a
 // line, from standard input until "quit" or the end of the input. See README.md for the commands.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -10,6 +11,11 @@ public static class Program
 {
     static string last;
     static int repeats;
+
+    static readonly Dictionary<string, Action<GameObject, GameObject>> PhysicsEvents = new Dictionary<string, Action<GameObject, GameObject>>
+    {
+        { "trigger", Engine.Trigger }, { "stay", Engine.Stay }, { "exit", Engine.Exit }, { "collide", Engine.Collide },
+    };
 
     public static int Main(string[] args)
     {
@@ -103,19 +109,10 @@ public static class Program
                 Engine.Wait(Number(w[1]));
                 break;
             case "trigger":
-                Engine.Trigger(Named(w[1]), Named(w[2]));
-                Engine.Frame();
-                break;
             case "stay":
-                Engine.Stay(Named(w[1]), Named(w[2]));
-                Engine.Frame();
-                break;
             case "exit":
-                Engine.Exit(Named(w[1]), Named(w[2]));
-                Engine.Frame();
-                break;
             case "collide":
-                Engine.Collide(Named(w[1]), Named(w[2]));
+                PhysicsEvents[w[0]](Named(w[1]), Named(w[2]));
                 Engine.Frame();
                 break;
             case "pref":

@@ -66,8 +66,6 @@ namespace UnityEngine
             clock = 0;
             Time.time = Time.deltaTime = 0;
             Time.timeScale = 1;
-            Screen.width = 1280;
-            Screen.height = 800;
             AudioListener.volume = 1;
             Input.EndFrame();
             Input.held = false;
@@ -136,8 +134,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in scene.ToList())
             {
-                foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>())
-                    if (mb.enableSent) { mb.enableSent = false; Call(mb, "OnDisable", none); }
+                foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>()) Disable(mb);
             }
             foreach (GameObject go in scene) go.destroyed = true;
             scene.Clear();
@@ -181,13 +178,17 @@ namespace UnityEngine
                     mb.enableSent = true;
                     Call(mb, "OnEnable", none);
                 }
-                else if (!on && mb.enableSent)
-                {
-                    mb.enableSent = false;
-                    Call(mb, "OnDisable", none);
-                }
+                else if (!on) Disable(mb);
             }
             foreach (Transform child in go.transform.children.ToList()) Refresh(child.gameObject);
+        }
+
+        /// <summary>Sends OnDisable to a script that was told OnEnable.</summary>
+        static void Disable(MonoBehaviour mb)
+        {
+            if (!mb.enableSent) return;
+            mb.enableSent = false;
+            Call(mb, "OnDisable", none);
         }
 
         internal static void Destroy(Object obj)
@@ -205,7 +206,7 @@ namespace UnityEngine
                 if (component != null && !component.Gone)
                 {
                     var mb = component as MonoBehaviour;
-                    if (mb != null && mb.enableSent) { mb.enableSent = false; Call(mb, "OnDisable", none); }
+                    if (mb != null) Disable(mb);
                     component.destroyed = true;
                     component.gameObject.components.Remove(component);
                 }
@@ -217,8 +218,7 @@ namespace UnityEngine
         {
             if (go.destroyed || go.isAsset) return;
             foreach (Transform child in go.transform.children.ToList()) DestroyTree(child.gameObject);
-            foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>())
-                if (mb.enableSent) { mb.enableSent = false; Call(mb, "OnDisable", none); }
+            foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>()) Disable(mb);
             go.destroyed = true;
             scene.Remove(go);
             if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);

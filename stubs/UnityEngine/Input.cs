@@ -57,7 +57,7 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; internal set; } = 1280;
-        public static int height { get; internal set; } = 800;
+        public static int width { get { return 1280; } }
+        public static int height { get { return 800; } }
     }
 }
