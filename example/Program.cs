@@ -136,7 +136,8 @@ public static class Program
 
     static void Show()
     {
-        Console.WriteLine("scene " + Engine.SceneName + ", time " + Time.time.ToString("F2", CultureInfo.InvariantCulture) + ", timeScale " + Time.timeScale);
+        Console.WriteLine("scene " + Engine.SceneName + ", time " + Time.time.ToString("F2", CultureInfo.InvariantCulture) + ", timeScale " + Time.timeScale
+            + ", volume " + Decimal(AudioListener.volume));
         foreach (string label in Engine.Labels) Console.WriteLine("  label: " + label);
         foreach (GameObject go in Engine.SceneObjects.Where(g => g.activeInHierarchy))
         {
@@ -146,7 +147,26 @@ public static class Program
             if (gui != null && gui.enabled)
                 Console.WriteLine("  texture " + go.name + " " + gui.GetScreenRect() + " " + (gui.texture == null ? "none" : gui.texture.name)
                     + " alpha " + gui.color.a.ToString("F2", CultureInfo.InvariantCulture));
+            if (gui == null && go.guiText == null) Console.WriteLine("  object " + Describe(go));
         }
+        foreach (var axis in Engine.VirtualAxes) Console.WriteLine("  axis " + axis.Key + " = " + Decimal(axis.Value));
+        foreach (var offset in Engine.TextureOffsets) Console.WriteLine("  material " + offset.Key + " offset " + offset.Value);
         foreach (var pref in Engine.Prefs) Console.WriteLine("  pref " + pref.Key + " = " + pref.Value);
+    }
+
+    static string Decimal(float value) { return value.ToString("0.##", CultureInfo.InvariantCulture); }
+
+    /// <summary>Name, world position and angles, then what a player could tell of the object.</summary>
+    static string Describe(GameObject go)
+    {
+        string line = go.name + " at " + go.transform.position + " rotation " + go.transform.rotation.eulerAngles;
+        if (go.rigidbody != null && go.rigidbody.isKinematic) line += " kinematic";
+        string[] off = go.GetComponents<Behaviour>().Where(b => !b.enabled).Select(b => b.GetType().Name).ToArray();
+        if (off.Length > 0) line += " off: " + string.Join(", ", off);
+        Camera camera = go.camera;
+        if (camera != null) line += " fov " + Decimal(camera.fieldOfView) + (camera.isOrthoGraphic ? " size " + Decimal(camera.orthographicSize) : "");
+        AeroplaneController plane = go.GetComponent<AeroplaneController>();
+        if (plane != null) line += " power " + Decimal(plane.userPressPower);
+        return line;
     }
 }

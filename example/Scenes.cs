@@ -33,14 +33,16 @@ public static class Scenes
         });
     }
 
-    /// <summary>The screen centre of a GUI texture, active or not; an active one is preferred.</summary>
+    /// <summary>The screen centre of an active GUI texture of that name that a player could touch.</summary>
     public static Vector2 Centre(string name)
     {
-        GameObject go = Engine.SceneObjects.Where(g => g.name == name && g.guiTexture != null)
-            .OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
-        if (go == null) throw new System.ArgumentException("no GUI texture named " + name);
+        GameObject go = Engine.SceneObjects.FirstOrDefault(g => g.name == name && g.guiTexture != null && g.activeInHierarchy
+            && g.guiTexture.enabled && OnScreen(g.guiTexture.GetScreenRect().center));
+        if (go == null) throw new System.ArgumentException(name + " is not on screen");
         return go.guiTexture.GetScreenRect().center;
     }
+
+    static bool OnScreen(Vector2 point) { return point.x >= 0 && point.x <= Screen.width && point.y >= 0 && point.y <= Screen.height; }
 
     static Camera MainCamera(Vector3 position)
     {

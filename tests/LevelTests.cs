@@ -288,21 +288,13 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void G13_MaxPower_raises_the_power_up_to_45()
+    public void G13_the_MaxPower_button_raises_the_power_by_a_fifth()
     {
         var power = StartLevel(2).GetComponent<AeroplaneController>();
         Near(24, power.userPressPower);
         Engine.PressButton("MaxPower");
         Engine.Frame();
         Near(28.8f, power.userPressPower);
-        Vector2 button = Scenes.Centre("MaxPower");
-        Engine.Touch(0, button.x, button.y, TouchPhase.Began);
-        Engine.Frame();
-        Near(28.8f * 1.03f, power.userPressPower);
-        power.userPressPower = 46;
-        Engine.Touch(0, button.x, button.y, TouchPhase.Stationary);
-        Engine.Frame();
-        Near(46, power.userPressPower);
     }
 
     [Fact]

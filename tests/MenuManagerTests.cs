@@ -95,8 +95,9 @@ public class MenuManagerTests : Play
         Engine.Frame();
         Near(-0.85f, At("LevelStrip").x);
 
-        Click("playBtnBox0");
-        Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+        Click("levelBox4");
+        Click("playBtnBox4");
+        Assert.Equal(5, PlayerPrefs.GetInt("Level"));
         Assert.Equal("Menu", Engine.SceneName);
         Assert.True(Obj("LoadingPage").activeSelf);
     }

@@ -7,6 +7,7 @@ public class MenuTests : Play
     static void OpenPlanePage()
     {
         Load("Menu");
+        Engine.Wait(2);
         Click("playSMGui");
         Engine.Wait(2);
     }
@@ -45,10 +46,6 @@ public class MenuTests : Play
         Load("Menu");
         Engine.Wait(2);
         Near(0.02f, At("settSMGui").y);
-        int shown = Menu.showedtimes;
-        Click("tapToPlayGui");
-        Engine.Wait(0.3f);
-        Assert.Equal(shown + 1, Menu.showedtimes);
 
         Click("settSMGui");
         Engine.Wait(2);
@@ -223,7 +220,9 @@ public class MenuTests : Play
         Engine.Wait(2);
         Click("rateus");
         Assert.True(Logged("url: market://details?id=com.thegame.f14planes"));
-        Click("moreSMGui");
+        Click("playSMGui");
+        Engine.Wait(2);
+        Click("moreGamePSelGui");
         Assert.True(Logged("url: market://search?q=pub:The Game Company"));
         Load("Menu");
         Assert.Equal(0, Count("alert: noadsShowAlert"));

@@ -17,6 +17,8 @@ public static class CrossPlatformInput
 
     internal static void Reset() { axes.Clear(); }
 
+    internal static IEnumerable<VirtualAxis> Axes { get { return axes.Values; } }
+
     public class VirtualAxis
     {
         float value;

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the host side, for what Unity has no API for. It keeps the scene
 // and the registered scenes and assets, runs frames (Start, Update, LateUpdate, OnGUI twice, due
 // Invokes and coroutines, then the destroys), takes the host's input, raises physics events and
-// keeps the log and the labels on screen.
+// keeps the log and the labels on screen; the host reads the virtual axes and texture offsets here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,6 +30,7 @@ namespace UnityEngine
         static readonly List<Timer> timers = new List<Timer>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static readonly Dictionary<int, Vector2> fingers = new Dictionary<int, Vector2>();
+        static readonly List<Material> offsetMaterials = new List<Material>();
         static readonly object[] none = new object[0];
         static string pendingScene;
         static int quiet;
@@ -49,6 +50,18 @@ namespace UnityEngine
         public static IList<GameObject> SceneObjects { get { return scene.AsReadOnly(); } }
 
         public static IDictionary<string, object> Prefs { get { return PlayerPrefs.store; } }
+
+        /// <summary>Each registered virtual axis of the cross-platform input, by name.</summary>
+        public static IEnumerable<KeyValuePair<string, float>> VirtualAxes
+        {
+            get { return CrossPlatformInput.Axes.Select(a => new KeyValuePair<string, float>(a.name, a.GetValue)); }
+        }
+
+        /// <summary>Each texture offset that a script has set, by material name.</summary>
+        public static IEnumerable<KeyValuePair<string, Vector2>> TextureOffsets
+        {
+            get { return offsetMaterials.SelectMany(m => m.offsets.Values.Select(v => new KeyValuePair<string, Vector2>(m.name, v))); }
+        }
 
         public static void Record(string kind, string text)
         {
@@ -73,7 +86,6 @@ namespace UnityEngine
             Input.axes.Clear();
             fingers.Clear();
             Log.Clear();
-            Labels.Clear();
             CrossPlatformInput.Reset();
             GoogleIABManager.Reset();
             NativeAlertExample.Reset();
@@ -103,6 +115,11 @@ namespace UnityEngine
         {
             Object asset;
             return assets.TryGetValue(name, out asset) ? asset : null;
+        }
+
+        internal static void OffsetSet(Material material)
+        {
+            if (!offsetMaterials.Contains(material)) offsetMaterials.Add(material);
         }
 
         internal static void RequestLoad(string name)
@@ -141,6 +158,8 @@ namespace UnityEngine
             assets.Clear();
             doomed.Clear();
             timers.Clear();
+            offsetMaterials.Clear();
+            Labels.Clear();
             pendingScene = null;
         }
 

@@ -14,9 +14,13 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        internal readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
-        public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
+        public void SetTextureOffset(string propertyName, Vector2 offset)
+        {
+            offsets[propertyName] = offset;
+            Engine.OffsetSet(this);
+        }
 
         public Vector2 GetTextureOffset(string propertyName)
         {

@@ -117,6 +117,25 @@ namespace UnityEngine
             return new Quaternion(N.Quaternion.Normalize(N.Quaternion.CreateFromRotationMatrix(m)));
         }
 
+        /// <summary>The angles that Euler takes back to this rotation, each in 0..360.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Vector3 f = this * Vector3.forward, u = this * Vector3.up, r = this * Vector3.right;
+                double x = Math.Asin(Mathf.Clamp(-f.y, -1, 1)), y, z = 0;
+                if (Math.Abs(f.y) < 0.9999f)
+                {
+                    y = Math.Atan2(f.x, f.z);
+                    z = Math.Atan2(r.y, u.y);
+                }
+                else y = Math.Atan2(-r.z, r.x);
+                return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+            }
+        }
+
+        static float Degrees(double radians) { return (float)((radians * Mathf.Rad2Deg % 360 + 360) % 360); }
+
         public static Quaternion operator *(Quaternion a, Quaternion b) { return new Quaternion(a.value * b.value); }
 
         public static Vector3 operator *(Quaternion q, Vector3 v) { return Vector3.From(N.Vector3.Transform(v.ToNumerics(), q.value)); }
