@@ -58,6 +58,9 @@ public class GameManager : MonoBehaviour {
 	public int maxTarget;
 	
 	void Awake(){
+		// Resets the star count and the level score for this attempt before the HUD reads them.
+		PlayerPrefs.SetInt("Star", 0);
+		PlayerPrefs.SetInt("Score", 0);
 		
 		// Tells the result screen that play came from the menu.
 		PlayerPrefs.SetString("ComeFrom", "Menu");
@@ -123,10 +126,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	void Start () {
-		// Start runs after Awake. It resets the star count and the level score for this attempt.
-		PlayerPrefs.SetInt("Star", 0);
 		Debug.Log (PlayerPrefs.GetInt("Star"));
-		PlayerPrefs.SetInt("Score", 0);
 		
 		GuiTextureSizer(glassGui, buildTexPageWidth,160);
 		GuiTextureSizer(BoardGui, buildTexPageWidth,160);

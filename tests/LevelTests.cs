@@ -35,9 +35,8 @@ public class LevelTests : Play
         Assert.Equal(0, PlayerPrefs.GetInt("Score"));
         Assert.NotNull(GameObject.Find("SteeringControl(Clone)"));
         Near(0.02f, At("pauseBtn(Clone)").x);
-        Assert.StartsWith("STARS : ", Text("Target"));
-        Assert.EndsWith("/5", Text("Target"));
-        Assert.StartsWith("SCORE : ", Text("ScoreT"));
+        Assert.Equal("STARS : 0/5", Text("Target"));
+        Assert.Equal("SCORE : 0", Text("ScoreT"));
     }
 
     [Theory]
