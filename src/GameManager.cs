@@ -448,10 +448,11 @@ public class GameManager : MonoBehaviour {
 	
 	/// <summary>
 	/// The level is won once the collected star count reaches the ring target for the level. The
-	/// count is stored in PlayerPrefs under "Star", which Start sets back to 0.
+	/// count is stored in PlayerPrefs under "Star", which Awake sets back to 0. Once the win is
+	/// pending, later pickups do not schedule LevelComplete again.
 	/// </summary>
 	void CheckLevelComplete(){
-		if(PlayerPrefs.GetInt("Star") >= ringsToCollect){
+		if(PlayerPrefs.GetInt("Star") >= ringsToCollect && !IsInvoking("LevelComplete")){
 			LevelCompleteByTime();
 		}
 	}

@@ -1142,6 +1142,8 @@ void TweenSLPage()
 void DeTweenSLPage()
 {
 DeTweenLevelPoint();
+ShowTask(12);
+DeTweenBoardSL();
 	iTween.MoveTo(moregameSLGui.gameObject,iTween.Hash("x",moreGameSlGuiPos.x,"time",1,"delay",0.6));
 	iTween.MoveTo(homeSl.gameObject,iTween.Hash("x",backSLGuiPos.x,"time",1,"delay",0.6));
 	iTween.FadeTo(mapGui.gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.6));

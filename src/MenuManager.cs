@@ -231,7 +231,7 @@ public class MenuManager : MonoBehaviour {
 		
 		if((backGui.GetScreenRect()).Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
 			selectP.guiTexture.texture = selectGui.GetComponent<GUITexture>().texture;
-			nextShowGui.transform.position = new Vector3(0.61f ,-1.5F, 2.0f);
+			nextShowGui.transform.position = new Vector3(-0.61f ,-1.5F, 2.0f);
 		}
 		
 		

@@ -18,7 +18,7 @@ public class PlaneSelection : MonoBehaviour
     GUITexture currentClickBtn;
     /// <summary>
     /// Starts at 0, which has no case in CheckIndex, so no plane moves until Next or SwitchCam1
-    /// sets it. Taps on a plane are also ignored while it is 0.
+    /// sets it. Taps on a plane and the select button are also ignored while it is 0.
     /// </summary>
     int index;
     float buildTexPageWidth = 1280;
@@ -89,7 +89,8 @@ public class PlaneSelection : MonoBehaviour
         {
             if (selectBtnGui.GetScreenRect().Contains(Input.mousePosition))
             {
-                if (Input.GetMouseButtonDown(0))
+                // The same lock and index rule as a tap on the shown plane.
+                if (Input.GetMouseButtonDown(0) && !lockGui.gameObject.activeInHierarchy && index > 0)
                 {
                     // Stores the current index as F16No and shows the loading texture.
                     loadingGui.gameObject.SetActive(true);

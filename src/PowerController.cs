@@ -28,7 +28,7 @@ public class PowerController : MonoBehaviour {
         maxPowerGui = GameObject.Find("MaxPower").guiTexture;
         GuiTextureSizer(maxPowerGui, 120, 120);
 
-        maxPowerGui.transform.position = new Vector3(0.2f, 20.0f, 1.0f);
+        maxPowerGui.transform.position = new Vector3(0.2f, 0.2f, 1.0f);
 
         mixPowerGui = GameObject.Find("AirBrake").guiTexture;
 

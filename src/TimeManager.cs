@@ -123,8 +123,10 @@ public class TimeManager : MonoBehaviour {
 		// set.
 		if(!timerfalse && PlayerPrefs.GetString("HelpShowing") != "true")
 		{
-		// Runs at half real-time speed, so a guiTime of 60 lasts 120 seconds.
-		guiTime -= Time.deltaTime/2;
+		// OnGUI runs for layout, repaint and each input event; only the repaint, once a frame,
+		// takes the frame's time off, so a guiTime of 60 lasts 60 seconds.
+		if(Event.current.type == EventType.Repaint)
+			guiTime -= Time.deltaTime;
 		// countDownSeconds stays 0 here, so restSeconds is -guiTime. Math.Abs below turns it back
 		// positive: guiTime 90.5 gives -90, shown as 01:30.
 		restSeconds = (countDownSeconds - guiTime);

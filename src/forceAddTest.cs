@@ -13,6 +13,8 @@ public class forceAddTest : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// A player spawned after Start is looked for again each frame until it is found.
+		if (Player == null) { FindPlayer (); return; }
 		// Lerp clamps t to 0..1, so 9 lands exactly on the player each frame.
 		transform.position = Vector3.Lerp(transform.position, Player.transform.position, 9f);
 	}

@@ -157,9 +157,9 @@ public class GameWin : MonoBehaviour {
         int mylvl = PlayerPrefs.GetInt("Level") + 1;
         // The region flag is kept as the string "false", not as an int.
         PlayerPrefs.SetString("isRegionLock" + mylvl, "false");
-        // LevelsUnlocked grows by one whenever it is not below the current Level. For example,
-        // Level 3 with 3 stored becomes 4.
-        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= PlayerPrefs.GetInt("Level")) {
+        // LevelsUnlocked grows by one only when it equals the current Level. For example, Level 3
+        // with 3 stored becomes 4.
+        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) == PlayerPrefs.GetInt("Level")) {
             PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) + 1);
         }
     }

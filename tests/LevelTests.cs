@@ -116,6 +116,8 @@ public class LevelTests : Play
         PlayerPrefs.SetInt("Star", 4);
         PlayerPrefs.SetInt("TotalScore", 500);
         Engine.Trigger(plane, Obj("Ring1"));
+        // A second pickup in the same frame does not win the level twice.
+        Engine.Trigger(plane, Obj("Ring2"));
         Assert.Equal("01:39", PlayerPrefs.GetString("Time"));
         Assert.Equal(3000, PlayerPrefs.GetInt("Score"));
         Assert.Equal("", PlayerPrefs.GetString("ResultType"));
@@ -152,6 +154,10 @@ public class LevelTests : Play
         PlayerPrefs.SetInt("Attack", 1);
         StartLevel(2);
         Assert.Contains("01:39", Engine.Labels);
+        // The mouse events of a click take no extra time off.
+        float left = TimeManager.guiTime;
+        Engine.Click(640, 700);
+        Near(left - 2 * Engine.FrameTime, TimeManager.guiTime);
         TimeManager.guiTime = 2;
         Engine.Wait(0.5f);
         Assert.Contains("00:01", Engine.Labels);
@@ -287,13 +293,16 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void G13_the_MaxPower_button_raises_the_power_by_a_fifth()
+    public void G13_the_MaxPower_button_and_a_touch_on_its_texture_raise_the_power()
     {
         var power = StartLevel(2).GetComponent<AeroplaneController>();
         Near(24, power.userPressPower);
         Engine.PressButton("MaxPower");
         Engine.Frame();
         Near(28.8f, power.userPressPower);
+        Engine.Touch(0, 300, 200, TouchPhase.Began);
+        Engine.Frame();
+        Near(28.8f * 1.03f, power.userPressPower);
     }
 
     [Fact]
@@ -362,6 +371,13 @@ public class LevelTests : Play
         Assert.True(Vector3.Distance(plane.transform.position, At("Follower")) < 0.05f);
         Near(offset + 1, water.waterPng.GetTextureOffset("_MainTex").x);
         Near(offset + 1, water.waterPng2.GetTextureOffset("_MainTex").x);
+        // A follower that starts before the player is spawned finds it later.
+        plane.tag = "Untagged";
+        new GameObject("LateFollower").AddComponent<forceAddTest>();
+        Engine.Frame();
+        plane.tag = "Player";
+        Engine.Frames(2);
+        Assert.True(Vector3.Distance(plane.transform.position, At("LateFollower")) < 0.05f);
 
         Camera camera = Camera.main;
         Engine.Touch(0, 500, 400, TouchPhase.Began);

@@ -73,9 +73,14 @@ public class MenuTests : Play
         Click("playforPlaneGui");
         Engine.Wait(2);
         Near(1, Gui("mapGui").color.a);
+        Click("levelPoint1");
+        Engine.Wait(1);
         Click("homeSl");
         Engine.Wait(2);
         Near(0, Gui("mapGui").color.a);
+        // The board that was open goes with the map.
+        Near(0, Gui("PlayGuiSL").color.a);
+        Assert.Equal("", Text("HelpPopupText"));
         Near(0.02f, At("settSMGui").y);
     }
 
@@ -305,13 +310,17 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void A_tap_on_a_locked_showcase_plane_selects_nothing()
+    public void A_tap_or_select_on_a_locked_or_unchosen_showcase_plane_selects_nothing()
     {
         Load("Menu");
+        Click("selectBtnGui");
+        Assert.False(Obj("loadingGui").activeSelf);
         Click("nextGui");
         Click("nextGui");
         Engine.Wait(1.7f);
         Engine.Click(640, 400);
+        Click("selectBtnGui");
+        Assert.False(Obj("loadingGui").activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("F16No"));
         Engine.Wait(2);
         Near(0, Gui("mapGui").color.a);

@@ -80,14 +80,14 @@ public class ResultTests : Play
     }
 
     [Fact]
-    public void Level_complete_never_lowers_the_levels_unlocked_and_GameWin_raises_them_by_its_own_rule()
+    public void Replaying_an_earlier_level_leaves_the_levels_unlocked_and_GameWin_raises_them_only_from_the_level()
     {
         Complete(2, 6);
         Assert.Equal(6, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
         Assert.Equal("false", PlayerPrefs.GetString("isRegionLock3"));
         PlayerPrefs.SetInt("Level", 2);
         Load("GameWin");
-        Assert.Equal(7, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+        Assert.Equal(6, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
         PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 1);
         Load("GameWin");
         Assert.Equal(1, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));

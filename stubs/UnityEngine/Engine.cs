@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: the host side, for what Unity has no API for. It keeps the scene
-// and the registered scenes and assets, runs frames (Start, Update, LateUpdate, OnGUI twice, due
-// Invokes and coroutines, then the destroys), takes the host's input, raises physics events and
-// keeps the log and the labels on screen; the host reads the virtual axes and texture offsets here.
+// and the registered scenes and assets, runs frames (Start, Update, LateUpdate, OnGUI for each GUI
+// event, due Invokes and coroutines, then the destroys), takes the host's input, raises physics
+// events and keeps the log and the labels on screen; the host reads the virtual axes and texture
+// offsets here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -362,6 +363,11 @@ namespace UnityEngine
             timers.Add(new Timer { owner = owner, method = method, due = clock + delay, order = order++ });
         }
 
+        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        {
+            return timers.Any(t => t.owner == owner && t.method == method && t.routine == null);
+        }
+
         internal static void StartCoroutine(MonoBehaviour owner, string method)
         {
             if (!Call(owner, method, none)) Debug.LogError("Coroutine '" + method + "' couldn't be started!");
@@ -434,16 +440,26 @@ namespace UnityEngine
                 }
             Each("Update", false);
             Each("LateUpdate", false);
-            GUI.repaint = false;
-            Each("OnGUI", true);
-            Labels.Clear();
-            GUI.repaint = true;
-            Each("OnGUI", true);
-            GUI.repaint = false;
+            foreach (EventType type in GuiEvents())
+            {
+                Event.current = new Event { type = type };
+                if (type == EventType.Repaint) Labels.Clear();
+                Each("OnGUI", true);
+            }
+            Event.current = null;
             RunTimers();
             FlushDestroys();
             Input.EndFrame();
             if (pendingScene != null) LoadScene(pendingScene);
+        }
+
+        /// <summary>As in Unity: the frame's mouse events, then the repaint, each after a layout pass.</summary>
+        static IEnumerable<EventType> GuiEvents()
+        {
+            if (Input.GetMouseButtonDown(0)) { yield return EventType.Layout; yield return EventType.MouseDown; }
+            if (Input.GetMouseButtonUp(0)) { yield return EventType.Layout; yield return EventType.MouseUp; }
+            yield return EventType.Layout;
+            yield return EventType.Repaint;
         }
 
         public static void Frames(int count)

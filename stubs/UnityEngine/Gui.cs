@@ -74,9 +74,17 @@ namespace UnityEngine
         public GUIStyle box = new GUIStyle();
     }
 
+    public enum EventType { MouseDown, MouseUp, Repaint, Layout }
+
+    /// <summary>The GUI event OnGUI is running for; null outside OnGUI.</summary>
+    public class Event
+    {
+        public static Event current { get; internal set; }
+        public EventType type { get; internal set; }
+    }
+
     public static class GUI
     {
-        internal static bool repaint;
 
         public static GUISkin skin { get; set; }
         public static Color color { get; set; }
@@ -91,7 +99,7 @@ namespace UnityEngine
 
         public static void Label(Rect position, string text)
         {
-            if (repaint) Engine.Labels.Add(text);
+            if (Event.current.type == EventType.Repaint) Engine.Labels.Add(text);
         }
 
         /// <summary>The renderer is not rebuilt: drawing a texture shows nothing.</summary>

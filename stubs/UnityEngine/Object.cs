@@ -165,6 +165,8 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
 
+        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
+
         public void StartCoroutine(string methodName) { Engine.StartCoroutine(this, methodName); }
 
         public static void print(object message) { Debug.Log(message); }
