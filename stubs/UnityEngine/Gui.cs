@@ -85,7 +85,6 @@ namespace UnityEngine
 
     public static class GUI
     {
-
         public static GUISkin skin { get; set; }
         public static Color color { get; set; }
         public static Matrix4x4 matrix { get; set; }
