@@ -62,12 +62,12 @@ public class GameWin : MonoBehaviour {
         if (playSMGui.GetScreenRect().Contains(Input.mousePosition))
             if (Input.GetMouseButtonDown(0)) {
 
-                int mylvlll = PlayerPrefs.GetInt("Level");
+                int level = PlayerPrefs.GetInt("Level");
                 AudioSource.PlayClipAtPoint(Resources.Load("Click") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
                 // Only stored levels 1 to 9 load the menu. For 0 or anything from 10 up, the click
                 // only plays the sound.
-                if (mylvlll > 0 && mylvlll < 10) {
-                    mylvlll++;
+                if (level > 0 && level < 10) {
+                    level++;
                     Application.LoadLevel("Menu");
                 }
             }
@@ -134,7 +134,7 @@ public class GameWin : MonoBehaviour {
         missionSucGui.transform.position = missionSucPos;
         // The inset spans the whole screen from the origin, so the dark background stays full
         // screen only with its transform at zero.
-        darkBGTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+        darkBGTexture.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
         darkBGTexture.transform.position = Vector3.zero;
         boardSetGui.transform.position = boardSetGuiPos;
         leadBoardGui.transform.position = leadBoardGuiPos;
@@ -154,9 +154,9 @@ public class GameWin : MonoBehaviour {
     /// </summary>
     void UnlockRegion() {
 
-        int mylvl = PlayerPrefs.GetInt("Level") + 1;
+        int nextRegion = PlayerPrefs.GetInt("Level") + 1;
         // The region flag is kept as the string "false", not as an int.
-        PlayerPrefs.SetString("isRegionLock" + mylvl, "false");
+        PlayerPrefs.SetString("isRegionLock" + nextRegion, "false");
         // LevelsUnlocked grows by one only when it equals the current Level. For example, Level 3
         // with 3 stored becomes 4.
         if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) == PlayerPrefs.GetInt("Level")) {
@@ -245,13 +245,13 @@ public class GameWin : MonoBehaviour {
     }
 
      void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight) {
-        guitextureName.pixelInset = new Rect(0f, 0f, ((float)Screen.width * (textureWidth / buildTexPageWidth)), ((float)Screen.height * (textureHeight / buildTexPageHeight)));
+        guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
     }
 
     /// <summary>
     /// valx and valy are raw pixel offsets and are not scaled by the reference layout.
     /// </summary>
     void GuiTextureSizerWithPixels(float valx, float valy, GUITexture guitextureName, float textureWidth, float textureHeight) {
-        guitextureName.pixelInset = new Rect(valx, valy, ((float)Screen.width * (textureWidth / buildTexPageWidth)), ((float)Screen.height * (textureHeight / buildTexPageHeight)));
+        guitextureName.pixelInset = new Rect(valx, valy, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
     }
 }
