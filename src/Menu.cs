@@ -11,7 +11,7 @@ public GUITexture rateus;
 
 public GUITexture unlockallPlanes;
 public GUITexture unlockalllvls;
-public static Menu mee;
+public static Menu instance;
 
 
 /// <summary>
@@ -166,8 +166,8 @@ void Awake(){
 void Start()
 {
 
-// mee is set in Start, not Awake, so other scripts can only use it after this Start has run.
-mee = this;
+// instance is set in Start, not Awake, so other scripts can only use it after this Start has run.
+instance = this;
 
 iTween.MoveTo(noads.gameObject,iTween.Hash("x",0.1f,"y",0.02f,"z",2,"time",1,"delay",0.6));
 iTween.MoveTo(rateus.gameObject,iTween.Hash("x",0.8f,"y",0.02f,"z",2,"time",1,"delay",0.6));
