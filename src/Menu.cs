@@ -431,17 +431,15 @@ void CheckLevelSelection()
 {
 
 	for (int i = 0; i < levelPoint.Length; i++) {
-			// temp is a copy of i that is used for the log and for the saved level.
-			int temp = i;
 			if (levelPoint [i].GetScreenRect ().Contains (Input.mousePosition) && Input.GetMouseButtonDown (0)) {
 				AudioSource.PlayClipAtPoint ((AudioClip)(Resources.Load ("Click")), GameObject.FindWithTag ("MainCamera").transform.position);
 				levelPoint [i].color = clickColor;
 				currentClickBtn = levelPoint [i];
-				Debug.Log ("LEvel" + temp);
+				Debug.Log ("LEvel" + i);
 
 				// The array index itself is saved as the level number, so point 0 is stored as
 				// level 0, and ShowTask has no case for it.
-				PlayerPrefs.SetInt ("Level", temp);
+				PlayerPrefs.SetInt ("Level", i);
 				ShowTask(i);
 				TweenBoardSL ();
 
@@ -632,7 +630,7 @@ playforPlaneGui.guiTexture.texture=planLockGui.texture;
 void CheckLocksForPlane()
 {
 
-switch (plane1Gui.guiTexture.texture.name.ToString())
+switch (plane1Gui.guiTexture.texture.name)
 {
 case "plane_01":
 		CheckLockForPlane(1);
@@ -664,7 +662,7 @@ case "plane_01":
 void CheckPAndLoadLevelSel()
 {
 			
-switch (plane1Gui.guiTexture.texture.name.ToString())
+switch (plane1Gui.guiTexture.texture.name)
 {
            
 	       case "plane_01":
