@@ -1045,16 +1045,16 @@ Invoke ("LevelComAd", 1.8f);
 
 
 // Only indexes 1..10 are tweened onto the map; index 0 stays where the layout placed it.
-iTween.MoveTo(levelPoint[1].gameObject,iTween.Hash("x",0.05f,"y",0.53f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[2].gameObject,iTween.Hash("x",0.13f,"y",0.83f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[3].gameObject,iTween.Hash("x",0.35f,"y",0.76f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[4].gameObject,iTween.Hash("x",0.423f,"y",0.41f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[5].gameObject,iTween.Hash("x",0.61f,"y",0.15f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[6].gameObject,iTween.Hash("x",0.65f,"y",0.5f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[7].gameObject,iTween.Hash("x",0.79f,"y",0.46f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[8].gameObject,iTween.Hash("x",0.77f,"y",0.72f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[9].gameObject,iTween.Hash("x",0.56f,"y",0.9f,"time",1,"delay",0.6));
-iTween.MoveTo(levelPoint[10].gameObject,iTween.Hash("x",0.89f,"y",0.82f,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[1].gameObject,iTween.Hash("x",levelPoint1Pos.x,"y",levelPoint1Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[2].gameObject,iTween.Hash("x",levelPoint2Pos.x,"y",levelPoint2Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[3].gameObject,iTween.Hash("x",levelPoint3Pos.x,"y",levelPoint3Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[4].gameObject,iTween.Hash("x",levelPoint4Pos.x,"y",levelPoint4Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[5].gameObject,iTween.Hash("x",levelPoint5Pos.x,"y",levelPoint5Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[6].gameObject,iTween.Hash("x",levelPoint6Pos.x,"y",levelPoint6Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[7].gameObject,iTween.Hash("x",levelPoint7Pos.x,"y",levelPoint7Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[8].gameObject,iTween.Hash("x",levelPoint8Pos.x,"y",levelPoint8Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[9].gameObject,iTween.Hash("x",levelPoint9Pos.x,"y",levelPoint9Pos.y,"time",1,"delay",0.6));
+iTween.MoveTo(levelPoint[10].gameObject,iTween.Hash("x",levelPoint10Pos.x,"y",levelPoint10Pos.y,"time",1,"delay",0.6));
 }
 void DeTweenLevelPoint(){
 noads.gameObject.SetActive(false);
