@@ -6,7 +6,7 @@ public class MenuManager : MonoBehaviour {
 	/// This is static, so it keeps counting across scene loads. It rises by one each time the main
 	/// menu slides in, including the first time from Start.
 	/// </summary>
-	public static int showedtimess = 0;
+	public static int showedtimes = 0;
 	
 	//For MainMenu
 	public GUITexture f16Title;
@@ -366,7 +366,7 @@ public class MenuManager : MonoBehaviour {
 	/// call.
 	/// </summary>
 	void TweenMenuPage(){
-		showedtimess++;
+		showedtimes++;
 		
 		iTween.MoveTo(f16Title.gameObject, iTween.Hash("y", 0.58f,"time", 1,"delay", 0.6));
 		iTween.MoveTo(downGui.gameObject, iTween.Hash("y", 0,"time", 1,"delay", 0.6));
