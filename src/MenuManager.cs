@@ -226,12 +226,12 @@ public class MenuManager : MonoBehaviour {
 			// Browsing to another plane clears the selection and drops the continue button back to
 			// y -1.5, so a plane must be chosen again before continuing.
 			selectP.guiTexture.texture = selectGui.GetComponent<GUITexture>().texture;
-			nextShowGui.transform.position = new Vector3(-0.61f ,-1.5F, 2.0f);
+			nextShowGui.transform.position = nextShowGuiPos;
 		 }
 		
 		if((backGui.GetScreenRect()).Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
 			selectP.guiTexture.texture = selectGui.GetComponent<GUITexture>().texture;
-			nextShowGui.transform.position = new Vector3(-0.61f ,-1.5F, 2.0f);
+			nextShowGui.transform.position = nextShowGuiPos;
 		}
 		
 		
@@ -447,9 +447,7 @@ public class MenuManager : MonoBehaviour {
 		iTween.FadeTo(titlebarPS.gameObject, iTween.Hash("alpha", 0,"time", 1,"delay", 0.6));
 		iTween.MoveTo(panelPs.gameObject, iTween.Hash("y", panelPSPos.y,"time", 1,"delay", 0.6));
 		
-		// This hard-coded -1.5 has to match the y used in nextShowGuiPos and in the next/back
-		// handlers, or the continue button stays visible.
-		iTween.MoveTo(nextShowGui.gameObject, iTween.Hash("y", -1.5,"time", 1,"delay", 0.6));
+		iTween.MoveTo(nextShowGui.gameObject, iTween.Hash("y", nextShowGuiPos.y,"time", 1,"delay", 0.6));
 		iTween.MoveTo(selectP.gameObject, iTween.Hash("y", selectGuiPos.y,"time", 1,"delay", 0.6));
 		iTween.MoveTo(backPSGui.gameObject, iTween.Hash("y", backPSGuiPos.y,"time", 1,"delay", 0.6));
 		iTween.MoveTo(moreGamePSGui.gameObject, iTween.Hash("y", moreGamePSGuiPos.y,"time", 1,"delay", 0.6));
