@@ -338,7 +338,7 @@ public class PlaneSelection : MonoBehaviour
     /// </summary>
     void CheckSelection()
     {
-        Ray ray = UnityEngine.Camera.main.ScreenPointToRay(Input.mousePosition);
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
         if (Physics.Raycast(ray, out hit, 1000))
         {

@@ -13,10 +13,10 @@ public class SliderMe : SliderAbstract
 		//Called by OnEnable for child specific settings
 
 		//Reset offsets and center
-		guiTouchOffset.x = ((float)defaultRect.width * 0.5f);
+		guiTouchOffset.x = (defaultRect.width * 0.5f);
 		// The vertical range reaches 1.35 heights either side of the default y. With height 100 at
 		// y 50, the bounds are -85 to 185.
-		guiTouchOffset.y = ((float)defaultRect.height * 1.35f);		
+		guiTouchOffset.y = (defaultRect.height * 1.35f);		
 		guiCenter.x = defaultRect.x + guiTouchOffset.x;
 		guiCenter.y = defaultRect.y + guiTouchOffset.y;
 		//Set up boundaries that the stick graphic can travel
@@ -30,7 +30,6 @@ public class SliderMe : SliderAbstract
 	protected override void ZeroWhenUnused ()
 	{
 		if (lastFingerId == -1) {
-			Rect r = this.gui.pixelInset;
 			if (autoReturnStyle == ReturnStyleOption.Curved) {
 			}
 		}
