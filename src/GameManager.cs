@@ -208,11 +208,11 @@ public class GameManager : MonoBehaviour {
 		// Asks the other components on this object to build the controls. The objects looked up by
 		// name below only exist after this call.
 		SendMessage("LoadControls");
-		if(GameObject.Find("gui_joystick")){slideBtn = GameObject.Find("gui_joystick").gameObject.guiTexture;
+		if(GameObject.Find("gui_joystick")){slideBtn = GameObject.Find("gui_joystick").guiTexture;
 		GuiTextureSizer(slideBtn, 120,70);}
 		
 		if(GameObject.Find("slider")){
-			rollerSliderGui = GameObject.Find("slider").gameObject.guiTexture;
+			rollerSliderGui = GameObject.Find("slider").guiTexture;
 			rollerSliderGui.transform.position = new Vector3(0.03f,0.02f, 0f);
 			GuiTextureSizer(rollerSliderGui, 90,400);
 		}
@@ -282,8 +282,8 @@ public class GameManager : MonoBehaviour {
 		
 		if(ScoreArea){
 			// Ignores taps while a move tween is still running on the score area.
-			if(ScoreArea.guiTexture.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && ScoreArea.gameObject.GetComponent<iTween>() == null){
-				iTween.MoveTo(ScoreArea.gameObject, iTween.Hash("x", -0.02f, "time", 1, "delay", 0.6));
+			if(ScoreArea.guiTexture.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && ScoreArea.GetComponent<iTween>() == null){
+				iTween.MoveTo(ScoreArea, iTween.Hash("x", -0.02f, "time", 1, "delay", 0.6));
 				Invoke("hideScorePop", 2f);
 			}
 		}

@@ -41,9 +41,9 @@ public class OnTriggerCont : MonoBehaviour
                 case "AI":
                     // Expects the obstacle collider to sit two levels below the object holding
                     // F16RagdollContAi.
-                    if (col.transform.parent.gameObject.transform.parent.transform.gameObject.GetComponent<F16RagdollContAi>())
+                    if (col.transform.parent.parent.GetComponent<F16RagdollContAi>())
                     {
-                        col.transform.parent.gameObject.transform.parent.transform.gameObject.GetComponent<F16RagdollContAi>().enabled = true;
+                        col.transform.parent.parent.GetComponent<F16RagdollContAi>().enabled = true;
                     }
                     break;
 
